@@ -65,4 +65,9 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 	/// Same shape as the status handler so one method can serve both notifications.
 	/// </summary>
 	public delegate void NavigationLinkTextChangedEventHandler(object sender);
+
+	/// <summary>
+	/// element is the wizard element whose state changed, so the wizard recomputes which elements can be accessed.
+	/// </summary>
+	public delegate void ElementStatusChange(object element);
 }

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 namespace Sage.Windows.Forms.Controls.WizardComponent
 {
-	public delegate void NavigationLinkStatusEventHandler(object sender);
-	public delegate void NavigationLinkTextChangedEventHandler(object sender);
-
 	public class NavigationLink
     {
         /// <summary>

@@ -57,7 +57,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Application Title.
+        ///   Looks up a localized string similar to ApplicationTitle.
         /// </summary>
         internal static string APPLICATIONTITLE {
             get {
@@ -120,7 +120,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Full TypeName.
+        ///   Looks up a localized string similar to FullTypeName.
         /// </summary>
         internal static string FULLTYPENAME {
             get {
