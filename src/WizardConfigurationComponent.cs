@@ -509,7 +509,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				WizardHost.ShowApplicationHeaderBar = e.ShowApplicationHeader;
 				WizardHost.ShowContentDescriptionArea = e.ShowDescriptionArea;
 				WizardHost.ShowFrameControlArea = e.ShowButtonArea;
-				WizardHost.ShowContentDescriptionArea = e.ShowDescriptionArea;
+				WizardHost.ShowStatusBarArea = e.ShowStatusArea;
 				// The combined navigation/image area is shown if either part of it is shown.
 				WizardHost.ShowNavigationImageArea = e.ShowImageArea || e.ShowNavigationArea;
 			} // if
@@ -648,6 +648,13 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		/// </summary>
 		public void OnContentWindowClose()
 		{
+			_eDirection = ElementDeactivationDirection.Finish;
+			Control nextControl;
+			if (ContentHost.ControlDeactivate(out nextControl) == true && nextControl != null)
+			{
+				SetCurrentElementIndexInconfigurationStorage();
+				nextControl.Visible = false;
+			} // if
 		} // OnContentWindowClose
 
 		/// <summary>
@@ -887,6 +894,8 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				if (bIsDisplay == true)
 				{
 					UpdateAreaText(ElementPropertyCollection[iElementIndex]);
+					if (element is Control)
+						((Control)element).Visible = true;
 				} // if
 			} // if
 			else

@@ -25,5 +25,20 @@ namespace WizardComponent.Tests
 				Assert.True(t.Wizard.FrameControls.NextButtonContainer.Enabled);
 			}
 		}
+
+		[Fact]
+		public void InitializationHandlerCanHideTheStatusArea()
+		{
+			using (TestWizard t = new TestWizard())
+			{
+				t.Wizard.InitializationInformationRequested += delegate(object sender, WizardInitializationEventArgs e)
+				{
+					Assert.True(e.ShowStatusArea);
+					e.ShowStatusArea = false;
+				};
+				t.Wizard.InitializeElements();
+				Assert.False(t.Host.ShowStatusBarArea);
+			}
+		}
 	}
 }
