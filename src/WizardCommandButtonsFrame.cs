@@ -204,7 +204,8 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			// 
 			this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] {
 				this.btnClose, this.btnCancel, this.btnFinishLater, this.btnFinish, this.btnNext, this.btnBack});
-			this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlButtons.AutoSize = true;
+			this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Right;
 			this.pnlButtons.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
 			this.pnlButtons.Name = "pnlButtons";
 			this.pnlButtons.Padding = new System.Windows.Forms.Padding(0, 6, 16, 0);
@@ -212,7 +213,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			// 
 			// btnHelp
 			// 
-			this.btnHelp.Dock = System.Windows.Forms.DockStyle.Left;
+			this.btnHelp.Location = new System.Drawing.Point(16, 9);
 			// 
 			// WizardCommandButtonsFrame
 			// 
