@@ -17,7 +17,7 @@ namespace WizardComponent.Tests
 		public FrameLayoutControl Host = new FrameLayoutControl();
 		public WizardConfigurationComponent Wizard = new WizardConfigurationComponent();
 
-		public TestWizard()
+		public TestWizard(bool bPreview = false)
 		{
 			TestPage.Log.Clear();
 			ValidatorPage.AllowedToExist = true;
@@ -25,7 +25,39 @@ namespace WizardComponent.Tests
 			Form.ClientSize = Host.Size;
 			Form.Controls.Add(Host);
 			Form.Show();
+			Wizard.PreviewMode = bPreview;
 			Wizard.WizardHost = Host;
+		}
+
+		/// <summary>
+		/// The tree of the navigation bar.
+		/// </summary>
+		public TreeView Tree
+		{
+			get { return Find<TreeView>(Wizard.NavigationBar); }
+		}
+
+		public static T Find<T>(Control parent) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T found = (c as T) ?? Find<T>(c);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Has the wizard keep its status in the folder, under the id "Test".
+		/// </summary>
+		public void StoreIn(string sFolder)
+		{
+			Wizard.InformationRequestedForStoringStatus += delegate(object sender, InfoForStoringWizardStatusEventArgs e)
+			{
+				e.WizardStatusStoragePath = sFolder;
+				e.WizardId = "Test";
+			};
 		}
 
 		/// <summary>
