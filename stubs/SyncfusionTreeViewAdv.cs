@@ -11,13 +11,12 @@ using System.Windows.Forms;
 namespace Syncfusion.Drawing
 {
 	/// <summary>
-	/// A brush description; this stand-in keeps its colour.
+	/// A brush description; the stand-in tree does not draw with it.
 	/// </summary>
 	public class BrushInfo
 	{
-		public BrushInfo() : this(Color.Empty) {}
-		public BrushInfo(Color color) { BackColor = color; }
-		public Color BackColor { get; private set; }
+		public BrushInfo() {}
+		public BrushInfo(Color color) {}
 	}
 }
 
@@ -32,9 +31,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
 	public class StyleNamePair
 	{
-		public StyleNamePair(string sName, TreeNodeAdvStyleInfo style) { Name = sName; Style = style; }
-		public string Name { get; private set; }
-		public TreeNodeAdvStyleInfo Style { get; private set; }
+		public StyleNamePair(string sName, TreeNodeAdvStyleInfo style) {}
 	}
 
 	/// <summary>
