@@ -24,10 +24,12 @@ namespace WizardDemo
 	{
 		protected DemoWorkingSet WorkingSet;
 		protected Label Caption = new Label();
+		protected Control Input;
 
 		public DemoPage(DemoWorkingSet workingSet, string sCaption, Control input)
 		{
 			WorkingSet = workingSet;
+			Input = input;
 			Caption.Text = sCaption;
 			Caption.Dock = DockStyle.Top;
 			Caption.Height = 40;
@@ -57,18 +59,14 @@ namespace WizardDemo
 
 	public class Options : DemoPage, IElementEvents
 	{
-		private CheckBox chkAddNotes;
 		public event ElementStatusChange ElementStateChanged;
 
-		public Options(DemoWorkingSet workingSet) : this(workingSet, new CheckBox()) {}
-
-		private Options(DemoWorkingSet workingSet, CheckBox chk) : base(workingSet, "Tick 'Add notes' to enable the Notes page.", chk)
+		public Options(DemoWorkingSet workingSet) : base(workingSet, "Tick 'Add notes' to enable the Notes page.", new CheckBox())
 		{
-			chkAddNotes = chk;
-			chkAddNotes.Text = "Add notes";
-			chkAddNotes.CheckedChanged += delegate
+			Input.Text = "Add notes";
+			((CheckBox)Input).CheckedChanged += delegate
 			{
-				WorkingSet.AddNotes = chkAddNotes.Checked;
+				WorkingSet.AddNotes = ((CheckBox)Input).Checked;
 				if (ElementStateChanged != null)
 					ElementStateChanged(this);
 			};
@@ -77,18 +75,11 @@ namespace WizardDemo
 
 	public class NamePage : DemoPage
 	{
-		private TextBox txtName;
-
-		public NamePage(DemoWorkingSet workingSet) : this(workingSet, new TextBox()) {}
-
-		private NamePage(DemoWorkingSet workingSet, TextBox txt) : base(workingSet, "Name:", txt)
-		{
-			txtName = txt;
-		}
+		public NamePage(DemoWorkingSet workingSet) : base(workingSet, "Name:", new TextBox()) {}
 
 		public override bool Deactivate(ElementDeactivationDirection eDirection)
 		{
-			WorkingSet.Name = txtName.Text.Trim();
+			WorkingSet.Name = Input.Text.Trim();
 			bool bGoOn = eDirection != ElementDeactivationDirection.Next || WorkingSet.Name.Length > 0;
 			Caption.ForeColor = bGoOn ? SystemColors.ControlText : Color.Red;
 			return bGoOn;
@@ -97,33 +88,21 @@ namespace WizardDemo
 
 	public class AddressPage : DemoPage
 	{
-		private TextBox txtAddress;
-
-		public AddressPage(DemoWorkingSet workingSet) : this(workingSet, new TextBox()) {}
-
-		private AddressPage(DemoWorkingSet workingSet, TextBox txt) : base(workingSet, "Address:", txt)
-		{
-			txtAddress = txt;
-		}
+		public AddressPage(DemoWorkingSet workingSet) : base(workingSet, "Address:", new TextBox()) {}
 
 		public override bool Deactivate(ElementDeactivationDirection eDirection)
 		{
-			WorkingSet.Address = txtAddress.Text.Trim();
+			WorkingSet.Address = Input.Text.Trim();
 			return true;
 		}
 	}
 
 	public class NotesPage : DemoPage, IElementValidator
 	{
-		private TextBox txtNotes;
-
-		public NotesPage(DemoWorkingSet workingSet) : this(workingSet, new TextBox()) {}
-
-		private NotesPage(DemoWorkingSet workingSet, TextBox txt) : base(workingSet, "Notes:", txt)
+		public NotesPage(DemoWorkingSet workingSet) : base(workingSet, "Notes:", new TextBox())
 		{
-			txtNotes = txt;
-			txtNotes.Multiline = true;
-			txtNotes.Height = 120;
+			((TextBox)Input).Multiline = true;
+			Input.Height = 120;
 		}
 
 		public bool ElementAllowedToExist() { return true; }
@@ -131,7 +110,7 @@ namespace WizardDemo
 
 		public override bool Deactivate(ElementDeactivationDirection eDirection)
 		{
-			WorkingSet.Notes = txtNotes.Text;
+			WorkingSet.Notes = Input.Text;
 			return true;
 		}
 	}
