@@ -46,6 +46,7 @@ namespace WizardDemo
 			wizard.CloseParent += OnCloseParent;
 			wizard.ElementActivated += delegate(int nIndex) { Console.WriteLine("ElementActivated " + nIndex); };
 			wizard.OnDeactivationFailed += delegate(int nIndex) { Console.WriteLine("OnDeactivationFailed " + nIndex); };
+			wizard.HelpClicked += delegate { Console.WriteLine("HelpClicked"); };
 			wizard.FinishClicked += delegate { Console.WriteLine("FinishClicked"); };
 			wizard.FinishLaterClicked += delegate { Console.WriteLine("FinishLaterClicked"); };
 			wizard.CancelClicked += delegate { Console.WriteLine("CancelClicked"); };
