@@ -76,6 +76,14 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		{
 			get { return _lstLinks.Count; }
 		}
+
+		/// <summary>
+		/// BaseCollection's GetEnumerator and CopyTo work on this list.
+		/// </summary>
+		protected override ArrayList List
+		{
+			get { return _lstLinks; }
+		}
 		#endregion
 
 		#region IList Members

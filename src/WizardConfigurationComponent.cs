@@ -735,13 +735,14 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 					continue;
 
 				object abc = wizProp.ElementObject(WorkingSetAsObjectReference);
-				if (abc is IElementValidator)
+				if (abc == null || abc is IElementValidator)
 				{
 					IElementValidator elementValidator = abc as IElementValidator;
 
-					// An element that refuses to exist is marked NotAvailable for good. Every
-					// later pass skips it, and no other code here turns it back on.
-					if (elementValidator.ElementAllowedToExist() == false)
+					// An element that could not be created, or that refuses to exist, is marked
+					// NotAvailable for good. Every later pass skips it, and no other code here
+					// turns it back on.
+					if (abc == null || elementValidator.ElementAllowedToExist() == false)
 					{
 						wizProp.ActiveElement = GlobalEnums.ActiveElementEnum.NotAvailable;
 						continue;
@@ -1380,6 +1381,8 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				if ( CloseParent != null)
 					CloseParent(sender, e);
 			} // if
+			else
+				e.Cancel = true;
 		} // OnClose
 
 		private void OnHelp(object sender, EventArgs e)
@@ -1402,9 +1405,13 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 
 		private void NavigationLinkClicked(int nLinkIndex)
 		{
-			// Focus moves off the page content before it is deactivated.
-			_refFrameControls.Focus();
-			_refFrameControls.Select();
+			// Focus moves off the page content to the buttons, if the host shows them, before the
+			// page is deactivated.
+			if (_refFrameControls != null)
+			{
+				_refFrameControls.Focus();
+				_refFrameControls.Select();
+			} // if
 
 			// A negative link index means no link, so nothing is activated.
 			if (nLinkIndex < 0)

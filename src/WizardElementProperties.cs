@@ -161,10 +161,12 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		public object ElementObject(object objWorkingSet)
 		{
 			// The element is created once and cached; later calls ignore objWorkingSet. If
-			// creation failed, _objElement stays null and the cast to IElement below throws.
+			// creation failed, _objElement stays null and null is returned.
 			if (_objElement == null)
 			{
                 _objElement = this.CreateElementObject(objWorkingSet);
+                if (_objElement == null)
+                    return null;
                 // A description supplied by the element wins and is copied back here; otherwise
                 // the design-time description is pushed into the element.
                 if (((IElement)this._objElement).Description != null && ((IElement)this._objElement).Description.Length > 0)

@@ -80,9 +80,9 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			get { return _lstNavigationLinks; }
 			set 
 			{
+				// The handlers move from the previous links to the new ones.
+				RegisterUnregisterNavigationObjectEvents(false);
 				_lstNavigationLinks = value;
-				// Assigning again without disposing leaves handlers on the previous collection and
-				// doubles them if the same collection is reassigned.
 				RegisterUnregisterNavigationObjectEvents(true);
 			}
 		}

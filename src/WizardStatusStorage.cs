@@ -28,9 +28,9 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		public WizardStatusStorage(string sAbbr,string sConfigPath)
 		{
 			_setupAbbr = sAbbr;
-			// The Windows user name is used directly as an XML element name, so each user keeps
-			// one child node under the setup node.
-			_userName = SystemInformation.UserName;
+			// The Windows user name, encoded as a valid XML element name, names the one child node
+			// each user keeps under the setup node.
+			_userName = XmlConvert.EncodeLocalName(SystemInformation.UserName);
 			_sFileName = sConfigPath;
 			if (!File.Exists(_sFileName))
 			{

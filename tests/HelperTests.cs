@@ -44,6 +44,12 @@ namespace WizardComponent.Tests
 			Assert.Throws<NotSupportedException>(() => list[0] = second);
 			Assert.Throws<InvalidCastException>(() => list.Add("not a link"));
 			Assert.Throws<ArgumentOutOfRangeException>(() => links[5]);
+
+			foreach (NavigationLink link in links)
+				Assert.Same(first, link);
+			NavigationLink[] copy = new NavigationLink[1];
+			links.CopyTo(copy, 0);
+			Assert.Same(first, copy[0]);
 		}
 
 		[Fact]

@@ -146,6 +146,14 @@ namespace WizardComponent.Tests
 				ClickNode(tree, tree.Nodes[1]);
 				Assert.Equal(1, t.Wizard.CurrentElementIndex);
 			}
+			using (TestWizard t = new TestWizard(false, false))
+			{
+				t.Add(typeof(PageA));
+				t.Add(typeof(PageB));
+				t.Wizard.InitializeElements();
+				ClickNode(t.Tree, t.Tree.Nodes[1]);
+				Assert.True(t.Page(1).Visible);
+			}
 		}
 
 		[Fact]

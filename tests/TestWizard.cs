@@ -17,10 +17,11 @@ namespace WizardComponent.Tests
 		public FrameLayoutControl Host = new FrameLayoutControl();
 		public WizardConfigurationComponent Wizard = new WizardConfigurationComponent();
 
-		public TestWizard(bool bPreview = false)
+		public TestWizard(bool bPreview = false, bool bShowButtons = true)
 		{
 			TestPage.Log.Clear();
 			ValidatorPage.AllowedToExist = true;
+			Host.ShowFrameControlArea = bShowButtons;
 			Host.Dock = DockStyle.Fill;
 			Form.ClientSize = Host.Size;
 			Form.Controls.Add(Host);

@@ -151,8 +151,15 @@ namespace WizardComponent.Tests
 				ValidatorPage.AllowedToExist = false;
 				t.Add(typeof(PageA));
 				t.Add(typeof(ValidatorPage));
+				t.Add(typeof(PageB)).ElementFullClassName = "WizardComponent.Tests.MissingPage";
+				// The message box that reports the missing class is closed as a user closes it.
+				Timer timer = new Timer();
+				timer.Tick += delegate { foreach (Form form in Application.OpenForms) if (form != t.Form) { form.Close(); break; } };
+				timer.Start();
 				t.Wizard.InitializeElements();
+				timer.Dispose();
 				Assert.Equal(GlobalEnums.ActiveElementEnum.NotAvailable, t.Wizard.ElementPropertyCollection[1].ActiveElement);
+				Assert.Equal(GlobalEnums.ActiveElementEnum.NotAvailable, t.Wizard.ElementPropertyCollection[2].ActiveElement);
 				Assert.Equal(1, t.Wizard.NavigationBar.NavigationLinks.Count);
 				Assert.DoesNotContain("Init ValidatorPage", TestPage.Log);
 			}
