@@ -734,15 +734,15 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				if (wizProp.ActiveElement == GlobalEnums.ActiveElementEnum.NotAvailable)
 					continue;
 
-				object abc = wizProp.ElementObject(WorkingSetAsObjectReference);
-				if (abc == null || abc is IElementValidator)
+				object elementObject = wizProp.ElementObject(WorkingSetAsObjectReference);
+				if (elementObject == null || elementObject is IElementValidator)
 				{
-					IElementValidator elementValidator = abc as IElementValidator;
+					IElementValidator elementValidator = elementObject as IElementValidator;
 
 					// An element that could not be created, or that refuses to exist, is marked
 					// NotAvailable for good. Every later pass skips it, and no other code here
 					// turns it back on.
-					if (abc == null || elementValidator.ElementAllowedToExist() == false)
+					if (elementObject == null || elementValidator.ElementAllowedToExist() == false)
 					{
 						wizProp.ActiveElement = GlobalEnums.ActiveElementEnum.NotAvailable;
 						continue;
@@ -750,18 +750,18 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				} // if
 
 				// given an element, up it's description if needed
-				IElement element = abc as IElement;
+				IElement element = elementObject as IElement;
 				// The configured description is used only when the element's own description is an
 				// empty string. A null description is left as null.
 				if (element is IElement && element.Description != null && element.Description.Length <= 0)
 					((IElement)element).Description = wizProp.ElementDescription;
 
 				// add to the host
-				if (abc is System.Windows.Forms.UserControl)
+				if (elementObject is System.Windows.Forms.UserControl)
 					ContentHost.AddControls(wizProp.ElementObject() as UserControl, PreviewMode);
 
-				if (abc is IElementEvents)
-					((IElementEvents)abc).ElementStateChanged += new ElementStatusChange(OnElementStateChanged);
+				if (elementObject is IElementEvents)
+					((IElementEvents)elementObject).ElementStateChanged += new ElementStatusChange(OnElementStateChanged);
 
 				// now have the control do one time operations 
 				// if needed i.e. control should not do any operation
@@ -1116,10 +1116,10 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			if (iElement != null)
 			{
 				//Forward the notification to the deactivate control.
-				bool continuefLag = iElement.Deactivate(this._eDirection);
+				bool continueFlag = iElement.Deactivate(this._eDirection);
                 //If deactivation of current page fails show previous activation failure message
                 //and stay on the currentpage.
-				if (!continuefLag)
+				if (!continueFlag)
 				{
 					//notify the container on a failure to deactivation.
 					if (OnDeactivationFailed != null)
@@ -1146,11 +1146,11 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				if (ElementPropertyCollection[index].ActiveElement == GlobalEnums.ActiveElementEnum.NotAvailable)
 					continue;
 
-				object iYyy = ElementPropertyCollection[index].ElementObject(WorkingSetAsObjectReference);
-				if (iYyy is IElementValidator)
+				object elementObject = ElementPropertyCollection[index].ElementObject(WorkingSetAsObjectReference);
+				if (elementObject is IElementValidator)
 				{
-					IElementValidator iObj = (IElementValidator)iYyy;
-					if (iObj.ElementCanBeAccessed())
+					IElementValidator elementValidator = (IElementValidator)elementObject;
+					if (elementValidator.ElementCanBeAccessed())
 						ElementPropertyCollection[index].ActiveElement = GlobalEnums.ActiveElementEnum.Enable;
 					else
 						ElementPropertyCollection[index].ActiveElement = GlobalEnums.ActiveElementEnum.Disable;
