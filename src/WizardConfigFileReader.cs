@@ -55,13 +55,13 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				if (node.Name == Resources.WIZARDID)
 					if (node.Attributes["value"].Value == _sWizModuleID)
 					{
-						XmlNode node2 = node.SelectSingleNode(Resources.ELEMENTDETAILS);
+						XmlNode elementDetailsNode = node.SelectSingleNode(Resources.ELEMENTDETAILS);
 
                         // A matching wizard with no ElementDetails, or with no children under it,
                         // ends the scan with an empty list.
-                        if (null == node2 || false == node2.HasChildNodes)
+                        if (null == elementDetailsNode || false == elementDetailsNode.HasChildNodes)
                             break;
-						foreach (XmlNode element_prop in node2.ChildNodes)
+						foreach (XmlNode element_prop in elementDetailsNode.ChildNodes)
 							_wizPropCollection.Add(GetElementProperty(element_prop));
 						break;
 					}

@@ -131,9 +131,9 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			{
 				// didn't find name so create the node and append
 				//create the node and set the value
-				XmlElement newMessage = _xmlDoc.CreateElement(_userName);
-				newMessage.SetAttribute(LASTACTIVEELEM,sLastActiveElementID);
-				sn.AppendChild(newMessage);
+				XmlElement newUserNode = _xmlDoc.CreateElement(_userName);
+				newUserNode.SetAttribute(LASTACTIVEELEM,sLastActiveElementID);
+				sn.AppendChild(newUserNode);
 			}
 			// Every call rewrites the whole file, even when the stored value is unchanged.
 			_xmlDoc.Save(_sFileName);
