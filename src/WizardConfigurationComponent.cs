@@ -579,7 +579,6 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		public bool IsDirty()
 		{
 			//Check every page to see if it is dirty. 
-			int iCount = ElementPropertyCollection.Count;
 			foreach (WizardElementProperties wizardElementPro in ElementPropertyCollection)
 			{
 				// Disabled elements still count as dirty. Only NotAvailable elements are excluded.
@@ -754,7 +753,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 				// The configured description is used only when the element's own description is an
 				// empty string. A null description is left as null.
 				if (element is IElement && element.Description != null && element.Description.Length <= 0)
-					((IElement)element).Description = wizProp.ElementDescription;
+					element.Description = wizProp.ElementDescription;
 
 				// add to the host
 				if (elementObject is System.Windows.Forms.UserControl)
